@@ -37,7 +37,10 @@ public class Player_act : MonoBehaviour
                 {
                     Destroy(collision.gameObject);
                 }
-                SendMessage("Die");
+                else
+                {
+                    SendMessage("Die");
+                }
                 break;
         }
     }

@@ -10,9 +10,8 @@ public class EnemyBullet : MonoBehaviour
     {
         //找到玩家的位置
         Player = GameObject.FindGameObjectWithTag("Player");
-        // The direction is taken once and not normalised, so the bullet flies toward where the
-        // player was, and farther shots travel faster.
-        position = Player.transform.position - this.gameObject.transform.position;
+        // The direction is taken once, so the bullet flies toward where the player was, at MoveSpeed.
+        position = (Player.transform.position - this.gameObject.transform.position).normalized;
     }
 
     void Update()

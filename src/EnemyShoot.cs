@@ -18,7 +18,7 @@ public class EnemyShoot : MonoBehaviour
         // timer keeps its value.
         if(Distance <= 16)
         {
-            this.GetComponent<SpriteRenderer>().color = new Color(150, 0, 255, 255);
+            this.GetComponent<SpriteRenderer>().color = new Color32(150, 0, 255, 255);
             // The timer only grows on frames when it is below AttackCd, so the first shot comes
             // about AttackCd seconds after the player enters range.
             if(AttackTime >= AttackCd)
@@ -33,7 +33,7 @@ public class EnemyShoot : MonoBehaviour
         }
         else
         {
-            this.GetComponent<SpriteRenderer>().color = new Color(0, 0, 255, 255);
+            this.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 255, 255);
         }
     }
 

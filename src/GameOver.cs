@@ -31,7 +31,10 @@ public class GameOver : MonoBehaviour
             }
             GameOverUI.transform.localPosition = new Vector3(0, 5f, 0);
          
-            Invoke("LoadScene", 3f);
+            if (!IsInvoking("LoadScene"))
+            {
+                Invoke("LoadScene", 3f);
+            }
         }
     }
 

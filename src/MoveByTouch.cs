@@ -58,10 +58,9 @@ public class MoveByTouch : MonoBehaviour
 
         if (HorizontalMove != 0 || VerticalMove != 0 )
         {
-            // fixedDeltaTime is used inside Update, so distance per frame does not depend on frame
-            // rate. With MoveSpeed 14 and a 0.02 step, full tilt moves 0.28 units per frame.
-            transform.Translate(Vector3.right * HorizontalMove * Time.fixedDeltaTime,Space.World);
-            transform.Translate(Vector3.up * VerticalMove * Time.fixedDeltaTime, Space.World);
+            // Full tilt moves MoveSpeed units per second, whatever the frame rate.
+            transform.Translate(Vector3.right * HorizontalMove * Time.deltaTime,Space.World);
+            transform.Translate(Vector3.up * VerticalMove * Time.deltaTime, Space.World);
         }
 
     }

@@ -203,7 +203,7 @@ public class Player_Stat : MonoBehaviour
                 break;
             case 6:
                 SlowDamage = 20;
-                this.GetComponent<SpriteRenderer>().color = new Color(55, 255, 0, 255);
+                this.GetComponent<SpriteRenderer>().color = new Color32(55, 255, 0, 255);
                 IncreaseCd = 24;
                 IsGod = true;
 

@@ -97,6 +97,7 @@ namespace UnityEngine
         internal bool started;
 
         public void Invoke(string methodName, float time) { Engine.invokes.Add((this, methodName, Engine.time + time)); }
+        public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.behaviour == this && i.method == methodName); }
 
         public static void print(object message) { System.Console.Error.WriteLine(message); }
     }

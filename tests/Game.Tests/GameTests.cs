@@ -176,7 +176,7 @@ public class GameTests
     [Theory]
     [InlineData(5)]
     [InlineData(6)]
-    public void EnemyBulletKillsBelowStageSixAndEnemyPlanetKills(int stage)
+    public void EnemyBulletAndEnemyPlanetKillBelowStageSix(int stage)
     {
         Game();
         Stat.current_stage = stage;
@@ -186,7 +186,7 @@ public class GameTests
         Game();
         Stat.current_stage = stage;
         Touch(Create.EnemyPlanet);
-        Assert.False(Play.player);
+        Assert.Equal(stage < 6, !Play.player);
         Assert.Equal(stage < 6 ? 1 : 0, Count("Enemy"));
     }
 
@@ -210,7 +210,7 @@ public class GameTests
         Stat.process = 120;
         Play.Do("wait 0.02");
         Assert.Equal((6, 100, "神级文明", 20, 5), (Stat.current_stage, Stat.process, Play.stage.text, Stat.SlowDamage, Engine.objects.Count(o => o.transform.parent == Play.player.transform)));
-        Assert.Equal(new Color(55, 255, 0, 255), Play.player.GetComponent<SpriteRenderer>().color);
+        Assert.Equal((Color)new Color32(55, 255, 0, 255), Play.player.GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]
@@ -223,12 +223,13 @@ public class GameTests
         for (; Count("EnemyBullet") == 0; frames++) Play.Do("wait 0.02");
         Assert.InRange(frames, 150, 152);
         Play.Do("wait 0.02");
-        Assert.Equal(new Color(150, 0, 255, 255), near.GetComponent<SpriteRenderer>().color);
-        Assert.Equal(new Color(0, 0, 255, 255), far.GetComponent<SpriteRenderer>().color);
+        Assert.Equal((Color)new Color32(150, 0, 255, 255), near.GetComponent<SpriteRenderer>().color);
+        Assert.Equal((Color)new Color32(0, 0, 255, 255), far.GetComponent<SpriteRenderer>().color);
         Play.player.transform.position = new Vector3(0, 5, 0);
         Play.Do("wait 0.2");
         Vector3 bullet = GameObject.FindGameObjectWithTag("EnemyBullet").transform.position;
-        Assert.True(bullet.x < 0 && bullet.y == 0 && Play.player);
+        Assert.Equal(7.8f, bullet.x, 3);
+        Assert.True(bullet.y == 0 && Play.player);
     }
 
     [Fact]

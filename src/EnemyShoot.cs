@@ -41,7 +41,6 @@ public class EnemyShoot : MonoBehaviour
     public void Attack()
     {
 
-        Vector2  position = Player.transform.position - transform.position;//玩家-天体 = 朝向玩家的方向
         Instantiate(this.EnemyBullet, transform.position, Quaternion.Euler(transform.eulerAngles));
         AttackTime = 0;//重置时间
 
